@@ -10,7 +10,7 @@ namespace TBL
         [STAThread]
         public static void Run(string[] args)
         {
-            if (args.Length > 0)
+            if (args.Length > 1)
             {
                 if (File.Exists(args[0]))
                 {

@@ -40,7 +40,7 @@ namespace TBL
         }
 
         [Fact]
-        public void PrintsUsageWithNoArguments()
+        public void PrintsUsageWithNoArgumentsOrNoSeparator()
         {
             string expected = string.Join(Environment.NewLine,
                 "TBL (table) viewer for csv",
@@ -49,13 +49,16 @@ namespace TBL
                 "Seperator: for example ; or , ",
                 "");
             Assert.Equal(expected, RunProgram());
+            string path = WriteFile("a;b");
+            Assert.Equal(expected, RunProgram(path));
+            File.Delete(path);
         }
 
         [Fact]
-        public void PrintsErrorWhenSeparatorIsMissing()
+        public void PrintsErrorWhenSeparatorIsNotOneCharacter()
         {
             string path = WriteFile("a;b");
-            Assert.StartsWith("System.IndexOutOfRangeException", RunProgram(path));
+            Assert.StartsWith("System.FormatException", RunProgram(path, ";;"));
             File.Delete(path);
         }
 
