@@ -34,7 +34,7 @@ namespace TBL
                                     // Grows the array one slot at a time until it matches the
                                     // field count, keeping earlier widths, so a row with more
                                     // fields than any before still has a width for each column.
-                                    columnWidths = (int[])(Utils.CopyArray((Array)columnWidths, new int[checked(unchecked(columnWidths.Length) + 1)]));
+                                    columnWidths = (int[])Utils.CopyArray(columnWidths, new int[checked(columnWidths.Length + 1)]);
                                 }
                             }
                             int column = 0;
