@@ -38,10 +38,9 @@ namespace TBL
                                 }
                             }
                             int column = 0;
-                            string[] measuredFields = fields;
-                            for (int i = 0; i < measuredFields.Length; i = checked(i + 1))
+                            for (int i = 0; i < fields.Length; i = checked(i + 1))
                             {
-                                string field = measuredFields[i];
+                                string field = fields[i];
                                 if (field.Length > columnWidths[column])
                                 {
                                     columnWidths[column] = field.Length;
@@ -82,8 +81,7 @@ namespace TBL
                         // Any error while reading or printing is written to the console instead of
                         // ending the program.
                         ProjectData.SetProjectError(ex);
-                        Exception exception = ex;
-                        Console.WriteLine(exception.ToString());
+                        Console.WriteLine(ex.ToString());
                         ProjectData.ClearProjectError();
                     }
                 }
